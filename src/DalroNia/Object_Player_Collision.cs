@@ -11,6 +11,10 @@ namespace DalroNia
 
         private void OnTriggerEnter(Collider other)
         {
+            if (other.CompareTag("Player"))
+            {
+                playerCollision = true;
+            }
         }
 
         /// <summary>

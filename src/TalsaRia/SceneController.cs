@@ -38,6 +38,7 @@ namespace TalsaRia
         public void Yes()
         {
             SceneManager.LoadScene(0);
+            Time.timeScale = 1;
         }
 
         public void Intro()
