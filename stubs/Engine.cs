@@ -56,7 +56,8 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// Keeps an object that a builder made out of the scene, for Instantiate to copy.
+        /// Takes an object and its children out of the scene: a builder's prefab, kept for Instantiate to
+        /// copy, or a destroyed object at the end of the frame.
         /// </summary>
         public static GameObject Prefab(GameObject go)
         {
