@@ -24,6 +24,8 @@ public class PlayerTests : GameTest
         StartRound();
         CharacterController character = Hero.GetComponent<CharacterController>();
         Scenes.Press("s");
+        Scenes.Run(0.05f);
+        Scenes.Press("s");
         Scenes.Run(1);
         Assert.Equal(3, character.rail);
         Assert.Equal(3, Hero.transform.position.z, 0.01);
@@ -33,7 +35,7 @@ public class PlayerTests : GameTest
         foreach (float rail in new float[] { 10, 17, 17 })
         {
             Scenes.Press("w");
-            Scenes.Run(1);
+            Scenes.Run(0.05f);
             Assert.Equal(rail, character.rail);
         }
     }

@@ -14,6 +14,8 @@ public class RoundTests : GameTest
         Load(3);
         GameManager manager = Get<GameManager>();
         Text countdown = manager.textDisplay.GetComponent<Text>();
+        Scenes.Press("escape");
+        Scenes.Press("escape");
         Scenes.Run(1);
         Assert.True(manager.Info.activeSelf);
         Assert.Equal("03:00", countdown.text);

@@ -91,15 +91,15 @@ namespace DalroNia
 
                 if (railBlock == false)
                 {
-                    // Checks the actual z, not rail. From 10, F targets 3; at z 3 a further press
-                    // is refused because 3 is not above 4.
-                    if (fInput == true && transform.position.z > 4 && railBlockS == false)
+                    // Checks rail, not the actual z, so a second press while easing is refused at
+                    // the outer lane: from 10, F targets 3, and 3 is not above 4.
+                    if (fInput == true && rail > 4 && railBlockS == false)
                     {
                         rail = rail - 7;
                     }
                     else
                     {
-                        if (bInput == true && transform.position.z < 16 && railBlockW == false)
+                        if (bInput == true && rail < 16 && railBlockW == false)
                         {
                             rail = rail + 7;
                         }

@@ -149,8 +149,8 @@ namespace TalsaRia
                 SurePanel.SetActive(false);
                 sure = false;
 
-                Time.timeScale = 1;
-                Cursor.visible = false;
+                Time.timeScale = Info.activeSelf ? 0 : 1;
+                Cursor.visible = Info.activeSelf;
             }
 
         }
