@@ -21,13 +21,13 @@ namespace DalroNia
             }
             for (int x = 0; x < beanSpawns.Length; x++)
             {
-                int indexTwo = Random.Range(0, index.Count);
+                int drawn = Random.Range(0, index.Count);
                 // Removing the drawn index keeps each spawn point from being chosen twice.
-                int tmp = index[indexTwo];
-                index.RemoveAt(indexTwo);
+                int spawn = index[drawn];
+                index.RemoveAt(drawn);
                 if (x % 2 == 0)
                 {
-                    Instantiate(beanPrefab, beanSpawns[tmp].transform.position, Quaternion.identity);
+                    Instantiate(beanPrefab, beanSpawns[spawn].transform.position, Quaternion.identity);
                 }
             }
         }

@@ -20,12 +20,12 @@ namespace DalroNia
             // 0 and indexing the emptied list throws.
             for (int x = 0; x < coffeePrefab.Length; x++)
             {
-                int indexTwo = Random.Range(0, spawnIndex.Count);
-                int tmp = spawnIndex[indexTwo];
-                spawnIndex.RemoveAt(indexTwo);
+                int drawn = Random.Range(0, spawnIndex.Count);
+                int spawn = spawnIndex[drawn];
+                spawnIndex.RemoveAt(drawn);
                 // Moves the referenced objects themselves instead of instantiating copies, so
                 // these should be scene objects.
-                coffeePrefab[x].transform.position = coffeeSpawns[tmp].position;
+                coffeePrefab[x].transform.position = coffeeSpawns[spawn].position;
             }
         }
     }

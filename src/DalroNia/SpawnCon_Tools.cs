@@ -23,11 +23,11 @@ namespace DalroNia
 
             for (int i = 0; i < toolPrefab.Length; i++)
             {
-                int indexTwo = Random.Range(0, spawnIndex.Count);
-                int tmp = spawnIndex[indexTwo];
-                spawnIndex.RemoveAt(indexTwo);
+                int drawn = Random.Range(0, spawnIndex.Count);
+                int spawn = spawnIndex[drawn];
+                spawnIndex.RemoveAt(drawn);
 
-                Instantiate(toolPrefab[i], toolSpawns[tmp].transform.position, Quaternion.identity);
+                Instantiate(toolPrefab[i], toolSpawns[spawn].transform.position, Quaternion.identity);
             }
         }
     }
