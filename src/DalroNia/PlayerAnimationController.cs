@@ -99,8 +99,7 @@ namespace DalroNia
         private float RandomFloat()
         {
             // Pitch varies between 0.5 and 1.5 for each step.
-            float randomFloat = UnityEngine.Random.Range(0.5f, 1.5f);
-            return randomFloat;
+            return Random.Range(0.5f, 1.5f);
         }
 
 
